@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+
+internal partial class Entity : Interactable, ItemVisitor
+{
+  private Controller controller;
+  private List<Item> inventory;
+  private Weapon currentWeapon;
+  private string name;
+  private int hp;
+  private int maxHp;
+  private int los;
+  private int speed;
+  private List<string> abilities;
+  private List<string> factions;
+  private MapPoint coord;
+  private List<EntityObserver> obsList;
+
+  /// <summary>
+  /// The list is created on first use. The new observer is updated at once, so it starts out in
+  /// sync.
+  /// </summary>
+  public void registerObserver(EntityObserver o)
+  {
+    if (this.obsList == null)
+      this.obsList = new List<EntityObserver>(10);
+    this.obsList.Add(o);
+    o.update(this);
+  }
+
+  public void unregisterObserver(EntityObserver o) => this.obsList.Remove(o);
+
+  public Entity clone() => new Entity(this);
+
+  public string getName() => this.name;
+
+  public int getSpeed() => this.speed;
+
+  public int getMaxHp() => this.maxHp;
+
+  public int getHp() => this.hp;
+
+  public Weapon getCurrentWeapon() => this.currentWeapon;
+
+  public List<string> getAbilities() => this.abilities;
+
+  public List<string> getFactions() => this.factions;
+
+  public MapPoint getCoordinates() => this.coord;
+
+  public int getLOS() => this.los;
+
+  public void setCoord(int x, int y)
+  {
+    this.coord.setX(x);
+    this.coord.setY(y);
+    this.notify();
+  }
+
+  /// <summary>
+  /// Only entities that share no faction with this one cause an attack. If the other entity has no
+  /// factions at all, it always attacks.
+  /// </summary>
+  public override void interact(Entity e)
+  {
+    List<string> stringList1 = new List<string>(e.factions);
+    int num = 0;
+    foreach (string faction in stringList1)
+    {
+      if (!this.factions.Contains(faction))
+        ++num;
+    }
+    // The count equals this entity's faction count only when every one of e's factions was missing
+    // from this list.
+    if (num != this.factions.Count)
+      return;
+    this.controller.handleAttack(e);
+  }
+
+  public virtual void visit(Weapon w)
+  {
+    this.currentWeapon = w;
+    this.notify();
+  }
+
+  public Controller getController() => this.controller;
+
+  public void setController(Controller contr) => this.controller = contr;
+
+  /// <summary>
+  /// Entities without observers skip notification.
+  /// </summary>
+  private void notify()
+  {
+    if (this.obsList == null)
+      return;
+    foreach (EntityObserver obs in this.obsList)
+      obs.update(this);
+  }
+}

@@ -1,0 +1,17 @@
+/*
+ *  TESTING PURPOSES ONLY
+ */
+class Stop : BehaviorState
+{
+    protected Stop(Stop s) : base(s) { }
+    public override BehaviorState clone()
+    {
+        return new Stop(this);
+    }
+    /// <summary>
+    /// This state does nothing, so the monster never moves or acts.
+    /// </summary>
+    protected override void action(AIController ai)
+    {
+    }
+}
