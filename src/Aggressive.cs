@@ -9,6 +9,10 @@ internal class Aggressive : PathFollower
 {
   protected MapPoint lastTarget = (MapPoint) null;
 
+  public Aggressive()
+  {
+  }
+
   protected Aggressive(Aggressive other)
     : base((PathFollower) other)
   {

@@ -66,6 +66,51 @@ class CaveGenerator:LevelBuilder
         return (x < 5) ? false : true;
     }
     /// <summary>
+    /// Runs the cellular automaton on mapProxy, where true means wall: rule1 for the first passes,
+    /// then rule2, each applied to the count of walls within one step and within two steps of a
+    /// cell. Cells off the map count as wall. Each open cell then becomes cave ground.
+    /// </summary>
+    public override void buildMapContent()
+    {
+        for (int pass = 0; pass < 7; pass++)
+        {
+            ruleDelegate rule = pass < 4 ? rule1 : rule2;
+            for (int y = 0; y < h; y++)
+            {
+                for (int x = 0; x < w; x++)
+                {
+                    mapProxyTemp[y][x] = rule(countWalls(x, y, 1), countWalls(x, y, 2));
+                }
+            }
+            List<List<bool>> swap = mapProxy;
+            mapProxy = mapProxyTemp;
+            mapProxyTemp = swap;
+        }
+        for (int y = 0; y < h; y++)
+        {
+            for (int x = 0; x < w; x++)
+            {
+                if (!mapProxy[y][x])
+                    map[y][x] = tileManager.getFloorTile("cave");
+            }
+        }
+    }
+
+    private int countWalls(int x, int y, int reach)
+    {
+        int walls = 0;
+        for (int yy = y - reach; yy <= y + reach; yy++)
+        {
+            for (int xx = x - reach; xx <= x + reach; xx++)
+            {
+                if (yy < 0 || xx < 0 || yy >= h || xx >= w || mapProxy[yy][xx])
+                    walls++;
+            }
+        }
+        return walls;
+    }
+
+    /// <summary>
     /// Stairs go on a random open tile; this loops forever if there is none.
     /// </summary>
     public override void buildExits()

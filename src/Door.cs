@@ -3,6 +3,11 @@ class Door : Furniture
     Tile associatedTile;
     bool open=false;
     unsafe Image* opened;
+    public unsafe Door(Image* closed, Image* opened)
+    {
+        setImage(closed);
+        this.opened = opened;
+    }
     /// <summary>
     /// Opening cannot be undone; a second interaction does nothing.
     /// </summary>

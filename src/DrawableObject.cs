@@ -27,6 +27,8 @@ internal class DrawableObject : ImageRepresentation, SquareRepresentation
 
   public virtual unsafe Image* getImageWrapper() => this.image;
 
+  public virtual unsafe SDL_Surface* getImage() => this.image == null ? (SDL_Surface*) null : this.image->getSurface();
+
   public virtual unsafe void setImage(Image* i) => this.image = i;
 
   public virtual unsafe void setColor(SDL_Color* c) => this.colour = c;

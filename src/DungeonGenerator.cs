@@ -40,6 +40,60 @@ partial class DungeonGenerator : LevelBuilder
     }
 
     /// <summary>
+    /// True when the rectangle lies inside the map, off its outer edge, and is still solid wall.
+    /// </summary>
+    bool checkAvailability(int w, int h, int x, int y)
+    {
+        if (x < 1 || y < 1 || x + w > map[0].Count - 1 || y + h > map.Count - 1)
+            return false;
+        for (int yy = y; yy < y + h; yy++)
+        {
+            for (int xx = x; xx < x + w; xx++)
+            {
+                if (!map[yy][xx].blocksMovement())
+                    return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Carves a first room, kept in rx, ry, rw and rh, then grows rooms from wall tiles next to open
+    /// floor; each new room is joined to the floor through that wall tile, turned into a doorway
+    /// with a closed door.
+    /// </summary>
+    public override void buildMapContent()
+    {
+        stairCandidates = new List<Tile>();
+        do
+        {
+            rw = (int)minW + r.Next(6);
+            rh = (int)minH + r.Next(6);
+            rx = r.Next((int)w);
+            ry = r.Next((int)h);
+        } while (!buildRegularRoom(rw, rh, rx, ry));
+
+        for (int i = 0; i < w * h; i++)
+        {
+            int x = r.Next((int)w), y = r.Next((int)h);
+            int side = checkAdjacent(y, x);
+            if (side == -1)
+                continue;
+            int nw = (int)minW + r.Next(6), nh = (int)minH + r.Next(6);
+            // The room goes on the side away from the open neighbour, with the doorway on its edge.
+            int nx = side == 2 ? x - nw : side == 3 ? x + 1 : x - r.Next(nw);
+            int ny = side == 0 ? y - nh : side == 1 ? y + 1 : y - r.Next(nh);
+            if (buildRegularRoom(nw, nh, nx, ny))
+            {
+                map[y][x] = tileManager.getFloorTile("dungeon");
+                Door d = furnitureManager.getDoor();
+                map[y][x].setFurniture(d);
+                d.setAssociatedTile(map[y][x]);
+            }
+        }
+    }
+
+    /// <summary>
     /// Returns which neighbour is open: 0 below, 1 above, 2 right, 3 left, or -1 if the tile is
     /// itself open or has none. Tiles on row 0 or column 0 are not checked in that direction.
     /// </summary>

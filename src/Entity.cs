@@ -17,6 +17,29 @@ internal partial class Entity : Interactable, ItemVisitor
   private MapPoint coord;
   private List<EntityObserver> obsList;
 
+  public Entity(string name, int hp, int maxHp, int los, int speed, List<string> abilities, List<string> factions, Weapon weapon)
+  {
+    this.name = name;
+    this.hp = hp;
+    this.maxHp = maxHp;
+    this.los = los;
+    this.speed = speed;
+    this.abilities = abilities;
+    this.factions = factions;
+    this.currentWeapon = weapon;
+    this.coord = new MapPoint();
+  }
+
+  /// <summary>
+  /// The copy gets its own point and hit points and no observers; its controller registers its own.
+  /// </summary>
+  public unsafe Entity(Entity other)
+    : this(other.name, other.hp, other.maxHp, other.los, other.speed, other.abilities, other.factions, other.currentWeapon)
+  {
+    this.image = other.image;
+    this.colour = other.colour;
+  }
+
   /// <summary>
   /// The list is created on first use. The new observer is updated at once, so it starts out in
   /// sync.
@@ -81,6 +104,21 @@ internal partial class Entity : Interactable, ItemVisitor
   public virtual void visit(Weapon w)
   {
     this.currentWeapon = w;
+    this.notify();
+  }
+
+  /// <summary>
+  /// Heals by the item's amount, never above the maximum.
+  /// </summary>
+  public virtual void visit(HealingItem hi)
+  {
+    this.hp = Math.Min(this.maxHp, this.hp + hi.getHeal());
+    this.notify();
+  }
+
+  public void applyDamage(int damage)
+  {
+    this.hp -= damage;
     this.notify();
   }
 

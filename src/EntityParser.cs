@@ -16,4 +16,28 @@ abstract class EntityParser : XMLDocumentParser
         return entityHash;
     }
     abstract protected void aditionalProcess(XmlNode n,string name,Entity e);
+
+    /// <summary>
+    /// Makes one entity of the node, with its weapon, look, abilities and factions, and hands it on
+    /// to aditionalProcess.
+    /// </summary>
+    protected override void retrieveData(XmlNode n)
+    {
+        string name = n.Attributes["name"].Value;
+        XmlNode w = n.SelectSingleNode("weapon");
+        Weapon weapon = new Weapon(number(w, "damage"), number(w, "range"), w.Attributes["name"].Value);
+        Entity e = new Entity(name, number(n, "hp"), number(n, "maxhp"), number(n, "los"), number(n, "speed"), texts(n, "ability"), texts(n, "faction"), weapon);
+        readLook(n, e);
+        aditionalProcess(n, name, e);
+    }
+
+    private static List<string> texts(XmlNode n, string element)
+    {
+        List<string> l = new List<string>();
+        foreach (XmlNode t in n.SelectNodes(element))
+        {
+            l.Add(t.InnerText);
+        }
+        return l;
+    }
 }

@@ -1,6 +1,7 @@
 using System;
 class Explore : PathFollower
 {
+    public Explore() { }
     protected Explore(Explore e):base(e){}
     protected Random r=new Random();
     public override BehaviorState clone()

@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
 
 internal partial class GameEngine : EngineSubject
 {
   private const byte KeyDownEvent = 2;
   private const byte QuitEvent = 12;
-  private const byte NewLevelEvent = 25;
-  private const byte LostEvent = 26;
-  private const byte WonEvent = 27;
-  private const byte LocalMessageEvent = 28;
+  internal const byte NewLevelEvent = 25;
+  internal const byte LostEvent = 26;
+  internal const byte WonEvent = 27;
+  internal const byte LocalMessageEvent = 28;
   private const int EscapeKey = 27;
 
   /// <summary>
@@ -29,6 +30,8 @@ internal partial class GameEngine : EngineSubject
   private string globalMessage;
   private string localMessage;
   private Screen s;
+
+  public static void Main() => GameEngine.getInstance().run();
 
   public static GameEngine getInstance()
   {
@@ -177,6 +180,31 @@ internal partial class GameEngine : EngineSubject
   }
 
   /// <summary>
+  /// Builds the game in the order in which the constructors call back into the engine: the
+  /// monitors before the parsers' controllers, the first level before the path finder and the
+  /// screens that read its map.
+  /// </summary>
+  private unsafe void init()
+  {
+    Native.SDL_Init(Native.SDL_INIT_VIDEO);
+    Native.TTF_Init();
+    this.inputEvent = (SDL_Event*) NativeMemory.AllocZeroed((nuint) sizeof(SDL_Event));
+    this.cam = new Camera();
+    this.statMon = new StatusMonitor();
+    this.normalLifeMonitor = new NormalLifeMonitor();
+    this.bossLifeMonitor = new EndBossLifeMonitor();
+    this.scheduler = new Scheduler();
+    this.levelDirector = new LevelDirector();
+    this.newLevel();
+    this.pathfinder = new PathFinder(this);
+    this.s = (Screen) new MainScreen(840, 480, 0, 0);
+    this.s.add((Screen) new GameScreen(this, 600, 480, 0, 0));
+    this.s.add((Screen) new MiniMapScreen(this, 240, 240, 600, 0));
+    this.s.add((Screen) new StatusScreen(240, 240, 600, 240));
+    this.interval = 1;
+  }
+
+  /// <summary>
   /// Blocks waiting for the next event and redraws after each one until escape or quit.
   /// </summary>
   private unsafe void gameLoop()
@@ -216,8 +244,8 @@ internal partial class GameEngine : EngineSubject
             break;
           case LocalMessageEvent:
             // The message text is copied into a managed string before the native block is freed.
-            byte* nativeString = (byte*) *(int*) ((byte*) inputEvent + 8);
-            sbyte* text = *(uint*) (nativeString + 20) >= 16U ? (sbyte*) *(int*) nativeString : (sbyte*) nativeString;
+            byte* nativeString = *(byte**) ((byte*) inputEvent + 8);
+            sbyte* text = *(uint*) (nativeString + 20) >= 16U ? *(sbyte**) nativeString : (sbyte*) nativeString;
             this.localMessage = new string(text);
             Native.delete((void*) nativeString);
             break;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml;
 
 class ItemParser:XMLDocumentParser
 {
@@ -10,6 +11,25 @@ class ItemParser:XMLDocumentParser
     public unsafe ItemParser()
     {
         loadDocument("../resources/data/items.xml", "//item");
+    }
+
+    /// <summary>
+    /// A weapon or a healing item, by the node's "kind" attribute.
+    /// </summary>
+    protected override void retrieveData(XmlNode n)
+    {
+        string name = n.Attributes["name"].Value;
+        Item i;
+        if (n.Attributes["kind"].Value == "weapon")
+        {
+            i = new Weapon(number(n, "damage"), number(n, "range"), name);
+        }
+        else
+        {
+            i = new HealingItem(number(n, "heal"), name);
+        }
+        readLook(n, i);
+        items.Add(name, i);
     }
 
     public Dictionary<string, Item> getItems()

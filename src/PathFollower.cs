@@ -12,6 +12,10 @@ internal abstract class PathFollower : BehaviorState
   protected int backoff = 0;
   protected MapPoint temp = new MapPoint();
 
+  protected PathFollower()
+  {
+  }
+
   protected PathFollower(PathFollower other)
     : base((BehaviorState) other)
   {

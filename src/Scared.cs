@@ -8,6 +8,7 @@ class Scared : BehaviorState
 {
 
     MapPoint temp = new MapPoint();
+    public Scared() { }
     protected Scared(Scared p) : base(p) { }
 
     public override BehaviorState clone()

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
 
 internal abstract partial class Screen : IDisposable
 {
@@ -8,6 +9,18 @@ internal abstract partial class Screen : IDisposable
   /// </summary>
   protected unsafe SDL_Surface* screen;
   protected unsafe SDL_Rect* position;
+
+  /// <summary>
+  /// Allocates the native position rectangle; the subclass makes the surface.
+  /// </summary>
+  public unsafe Screen(int w, int h, int x, int y)
+  {
+    this.position = (SDL_Rect*) NativeMemory.AllocZeroed((nuint) sizeof(SDL_Rect));
+    this.position->x = (short) x;
+    this.position->y = (short) y;
+    this.position->w = (ushort) w;
+    this.position->h = (ushort) h;
+  }
 
   public unsafe SDL_Rect* getPosition() => this.position;
 

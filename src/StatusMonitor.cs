@@ -18,6 +18,15 @@ internal class StatusMonitor : NormalLifeMonitor
     this.wpnDamage = entity.getCurrentWeapon().getDamage();
   }
 
+  /// <summary>
+  /// The player's death loses the game.
+  /// </summary>
+  public override void onDeath(Entity entity)
+  {
+    GameEngine.getInstance().removeEntity(entity);
+    Native.postEvent(GameEngine.LostEvent);
+  }
+
   public double getCurrentHp() => this.currHp;
 
   public double getMaxHp() => this.maxHp;

@@ -3,6 +3,7 @@
  */
 class Stop : BehaviorState
 {
+    public Stop() { }
     protected Stop(Stop s) : base(s) { }
     public override BehaviorState clone()
     {

@@ -1,13 +1,3 @@
-using static SDL2.sSDL;
-using static SDL2.sSDL_assert;
-using static SDL2.sSDL_endian;
-using static SDL2.sSDL_inputevents;
-using static SDL2.sSDL_keyboard;
-using static SDL2.sSDL_pixels;
-using static SDL2.sSDL_rect;
-using static SDL2.sSDL_render;
-using static SDL2.sSDL_video;
-
 namespace Galaxy
 {
 	/// <summary>

@@ -48,6 +48,25 @@ namespace Galaxy
 			return (nodeIndex - 1)/2;
 		}
 		/// <summary>
+		/// Swaps the item with its smaller child while that child is smaller, so the heap order
+		/// holds again below it.
+		/// </summary>
+		private void shiftDown(int nodeIndex)
+		{
+			int smallest = nodeIndex;
+			do {
+			    nodeIndex = smallest;
+			    int left = getLeftChildIndex(nodeIndex), right = getRightChildIndex(nodeIndex);
+			    if (left < queue.Count && queue[left].CompareTo(queue[smallest]) < 0)
+			        smallest = left;
+			    if (right < queue.Count && queue[right].CompareTo(queue[smallest]) < 0)
+			        smallest = right;
+			    ItemType tmp = queue[smallest];
+			    queue[smallest] = queue[nodeIndex];
+			    queue[nodeIndex] = tmp;
+			} while (smallest != nodeIndex);
+		}
+		/// <summary>
 		/// Swaps the new item with its parent while the parent is not strictly smaller, so equal
 		/// items keep moving up; stops at the root.
 		/// </summary>
