@@ -68,7 +68,8 @@ class CaveGenerator:LevelBuilder
     /// <summary>
     /// Runs the cellular automaton on mapProxy, where true means wall: rule1 for the first passes,
     /// then rule2, each applied to the count of walls within one step and within two steps of a
-    /// cell. Cells off the map count as wall. Each open cell then becomes cave ground.
+    /// cell. Cells off the map count as wall. Only the largest pocket of open cells stays open, and
+    /// each of its cells then becomes cave ground.
     /// </summary>
     public override void buildMapContent()
     {
@@ -86,12 +87,53 @@ class CaveGenerator:LevelBuilder
             mapProxy = mapProxyTemp;
             mapProxyTemp = swap;
         }
+        keepLargestRegion();
         for (int y = 0; y < h; y++)
         {
             for (int x = 0; x < w; x++)
             {
                 if (!mapProxy[y][x])
                     map[y][x] = tileManager.getFloorTile("cave");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Turns every pocket of open cells in mapProxy back into wall but the largest, with four-way
+    /// neighbours as the player moves, so the start, the stairs and the spawns share one region.
+    /// </summary>
+    private void keepLargestRegion()
+    {
+        bool[,] seen = new bool[h, w];
+        List<MapPoint> largest = new List<MapPoint>();
+        for (int y = 0; y < h; y++)
+        {
+            for (int x = 0; x < w; x++)
+            {
+                if (mapProxy[y][x] || seen[y, x])
+                    continue;
+                seen[y, x] = true;
+                List<MapPoint> region = new List<MapPoint> { new MapPoint(x, y) };
+                for (int i = 0; i < region.Count; i++)
+                {
+                    int cx = region[i].getX(), cy = region[i].getY();
+                    foreach ((int nx, int ny) in new[] { (cx + 1, cy), (cx - 1, cy), (cx, cy + 1), (cx, cy - 1) })
+                    {
+                        if (nx >= 0 && ny >= 0 && nx < w && ny < h && !mapProxy[ny][nx] && !seen[ny, nx])
+                        {
+                            seen[ny, nx] = true;
+                            region.Add(new MapPoint(nx, ny));
+                        }
+                    }
+                }
+                if (region.Count > largest.Count)
+                {
+                    List<MapPoint> swap = largest;
+                    largest = region;
+                    region = swap;
+                }
+                foreach (MapPoint p in region)
+                    mapProxy[p.getY()][p.getX()] = true;
             }
         }
     }

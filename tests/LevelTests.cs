@@ -29,10 +29,11 @@ public class LevelTests
 
     static bool Open(Tile t) => !t.blocksMovement() || t.getFurniture() is Door;
 
-    [Fact]
-    public void EveryDungeonRoomIsReachableThroughDoorsAndOneHasStairs()
+    /// <summary>
+    /// Counts the open tiles that the player can walk to from the start, four-way.
+    /// </summary>
+    static int Reachable(List<List<Tile>> map)
     {
-        List<List<Tile>> map = Build<DungeonGenerator>();
         MapPoint start = EntityManager.getInstance().getPersistentEntity("Yar").getControlledEntity().getCoordinates();
         HashSet<(int, int)> seen = new HashSet<(int, int)> { (start.getX(), start.getY()) };
         Queue<(int x, int y)> todo = new Queue<(int x, int y)>(seen);
@@ -40,22 +41,32 @@ public class LevelTests
         {
             (int x, int y) = todo.Dequeue();
             foreach ((int nx, int ny) in new[] { (x + 1, y), (x - 1, y), (x, y + 1), (x, y - 1) })
-                if (Open(map[ny][nx]) && seen.Add((nx, ny)))
+                if (ny >= 0 && nx >= 0 && ny < map.Count && nx < map[ny].Count && Open(map[ny][nx]) && seen.Add((nx, ny)))
                     todo.Enqueue((nx, ny));
         }
-        Assert.Equal(Count(map, Open), seen.Count);
+        return seen.Count;
+    }
+
+    [Fact]
+    public void EveryDungeonRoomIsReachableThroughDoorsAndOneHasStairs()
+    {
+        List<List<Tile>> map = Build<DungeonGenerator>();
+        Assert.Equal(Count(map, Open), Reachable(map));
         Assert.True(Count(map, t => t.getFurniture() is Door) > 0);
         Assert.Equal(1, Count(map, t => t.getFurniture() is Stairs));
     }
 
     [Fact]
-    public unsafe void CavesMixWallsAndCaveGroundWithWallsInTheCorners()
+    public unsafe void CavesAreOneRegionOfCaveGroundWithWallsInTheCorners()
     {
         List<List<Tile>> map = Build<CaveGenerator>();
         Image* ground = TileManager.getInstance().getFloorTile("cave").getImageWrapper();
         int open = Count(map, t => !t.blocksMovement());
         Assert.InRange(open, 1, 40 * 40 - 1);
         Assert.Equal(open, Count(map, t => t.getImageWrapper() == ground));
+        // Without a join, about one cave in five left a pocket cut off from the start, so twenty are walked.
+        for (int i = 0; i < 20; i++, map = Build<CaveGenerator>())
+            Assert.Equal(Count(map, t => !t.blocksMovement()), Reachable(map));
         Assert.True(map[0][0].blocksMovement() && map[0][39].blocksMovement() && map[39][0].blocksMovement() && map[39][39].blocksMovement());
         Assert.Equal(1, Count(map, t => t.getFurniture() is Stairs));
     }
