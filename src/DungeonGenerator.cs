@@ -108,7 +108,7 @@ partial class DungeonGenerator : LevelBuilder
             if(y<ymax-1 && !map[y+1][x].blocksMovement())
                 return 0;
 
-            if(y<ymax-1 && !map[y-1][x].blocksMovement())
+            if(!map[y-1][x].blocksMovement())
                 return 1;
         }
         if (x > 0 )
@@ -116,7 +116,7 @@ partial class DungeonGenerator : LevelBuilder
             xmax--;
             if(x<xmax && !map[y][x+1].blocksMovement())
                 return 2;
-            if(x<xmax && !map[y][x-1].blocksMovement())
+            if(!map[y][x-1].blocksMovement())
                 return 3;
         }
         return -1;

@@ -94,9 +94,9 @@ internal partial class Entity : Interactable, ItemVisitor
       if (!this.factions.Contains(faction))
         ++num;
     }
-    // The count equals this entity's faction count only when every one of e's factions was missing
-    // from this list.
-    if (num != this.factions.Count)
+    // The count equals e's faction count only when every one of e's factions is missing from this
+    // list.
+    if (num != stringList1.Count)
       return;
     this.controller.handleAttack(e);
   }

@@ -150,9 +150,9 @@ internal partial class GameEngine : EngineSubject
     MapPoint coordinates = e.getCoordinates();
     int los = e.getLOS();
     List<string> factions = e.getFactions();
-    for (int row = Math.Max(0, coordinates.getY() - los); row < Math.Min(this.map.Count, coordinates.getY() + los); ++row)
+    for (int row = Math.Max(0, coordinates.getY() - los); row < Math.Min(this.map.Count, coordinates.getY() + los + 1); ++row)
     {
-      for (int column = Math.Max(0, coordinates.getX() - los); column < Math.Min(this.map[0].Count, coordinates.getX() + los); ++column)
+      for (int column = Math.Max(0, coordinates.getX() - los); column < Math.Min(this.map[0].Count, coordinates.getX() + los + 1); ++column)
       {
         Entity entity = this.map[row][column].getEntity();
         if (entity != null && !object.ReferenceEquals((object) entity, (object) e))
@@ -165,7 +165,7 @@ internal partial class GameEngine : EngineSubject
           }
           // The count matches only when every one of the other entity's factions is missing from
           // e's list.
-          if (num == factions.Count)
+          if (num == entity.getFactions().Count)
             return entity.getCoordinates();
         }
       }

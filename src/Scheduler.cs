@@ -21,11 +21,11 @@ internal class Scheduler
 
   public void nextTurn()
   {
-    if (this.schedule.ContainsKey(this.ticks))
+    while (this.schedule.ContainsKey(this.ticks))
     {
       List<Schedulable> schedulableList = this.schedule[this.ticks];
       // The list is removed before it runs, so objects that schedule themselves with interval 0
-      // land on a new list.
+      // land on a new list, which runs next on the same tick.
       this.schedule.Remove(this.ticks);
       foreach (Schedulable schedulable in schedulableList)
         schedulable.doTurn();

@@ -17,6 +17,31 @@ public class EngineTests
     }
 
     [Fact]
+    public void ATurnScheduledDuringItsTickRunsOnThatTick()
+    {
+        Scheduler scheduler = new Scheduler();
+        List<string> ran = new List<string>();
+        scheduler.scheduleTurn(1, new Turn(() =>
+        {
+            ran.Add("first");
+            scheduler.scheduleTurn(0, new Turn(() => ran.Add("second")));
+        }));
+        scheduler.nextTurn();
+        Assert.Empty(ran);
+        scheduler.nextTurn();
+        Assert.Equal(new List<string> { "first", "second" }, ran);
+    }
+
+    class Turn : Schedulable
+    {
+        readonly System.Action action;
+
+        public Turn(System.Action action) => this.action = action;
+
+        public void doTurn() => this.action();
+    }
+
+    [Fact]
     public void ArrowKeysMoveOneTileAndOtherKeysWait()
     {
         Game.Open(5);

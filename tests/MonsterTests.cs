@@ -12,6 +12,8 @@ public class MonsterTests
     {
         Game.Open(9);
         PlayerController p = Game.Player(1, 4);
+        // A second faction that the zombie does not share leaves Yar an enemy it sees and bites.
+        p.getControlledEntity().getFactions().Add("wanderers");
         AIController zombie = Game.Monster("Zombie", 5, 4);
         zombie.doTurn();
         Assert.True(At(zombie).Equals(new MapPoint(5, 4)));
